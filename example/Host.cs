@@ -35,8 +35,17 @@ public static class Host
         Engine.Guard(() => Run(words));
     }
 
-    static void Run(string[] w)
+    static void Run(string[] words)
     {
+        // A path may hold spaces ("Canvas/invisible wall"): it is the longest run of words that names an object.
+        var w = new System.Collections.Generic.List<string> { words[0] };
+        for (int i = 1; i < words.Length; i++)
+        {
+            int end = Enumerable.Range(i + 1, words.Length - i).Reverse().FirstOrDefault(e => Find(string.Join(" ", words, i, e - i)) != null);
+            if (end == 0) end = i + 1;
+            w.Add(string.Join(" ", words, i, end - i));
+            i = end - 1;
+        }
         switch (w[0])
         {
             case "tap":
@@ -49,7 +58,7 @@ public static class Host
                 if (called != null) Call(called, w[2], w.Skip(3));
                 break;
             case "drag":
-                Drag(w[1], w.Length > 2 ? w[2] : null);
+                Drag(w[1], w.Count > 2 ? w[2] : null);
                 break;
             case "hit":
                 Hit(w[1], w[2]);
