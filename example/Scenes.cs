@@ -39,7 +39,7 @@ public static class Scenes
         Engine.AddResource("picture/kokubanset", kokuban);
         Engine.AddResource("picture/UnderTrap", new GameObject("UnderTrap"));
         GameObject ruby = new GameObject("pf_ruby");
-        Add<Text>(ruby);
+        Add<Text>(ruby).color = new Color(0, 0, 0);
         Engine.AddResource("pf_ruby", ruby);
     }
 

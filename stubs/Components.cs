@@ -38,7 +38,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        internal bool isPlaying;
+        public bool isPlaying { get; private set; }
 
         public void Play()
         {
