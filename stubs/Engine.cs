@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const double FrameTime = 1.0 / 60;
+        const double FrameTime = 1.0 / 60;
 
         class Timer
         {
@@ -31,9 +31,9 @@ namespace UnityEngine
         internal static readonly List<(IDisposable, Component)> owned = new List<(IDisposable, Component)>();
 
         public static readonly List<string> Output = new List<string>();
-        public static bool Loading { get; private set; }
-        public static string SceneName { get; private set; }
-        public static double Now { get { return frame * FrameTime; } }
+        internal static bool Loading { get; private set; }
+        internal static string SceneName { get; private set; }
+        static double Now { get { return frame * FrameTime; } }
 
         public static void Print(string line)
         {
@@ -116,7 +116,7 @@ namespace UnityEngine
             for (long i = 0; i < frames; i++) Frame();
         }
 
-        public static void Frame()
+        static void Frame()
         {
             frame++;
             foreach (var m in Behaviours().Where(m => !m.started).ToList())

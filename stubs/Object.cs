@@ -26,7 +26,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public static implicit operator bool(Object o) { return o != null; }
 
         public static Object Instantiate(Object original, Transform parent)
         {

@@ -23,7 +23,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public override string ToString()
@@ -69,7 +68,7 @@ namespace UnityEngine
         public static void LogWarning(object message) { Engine.Print("[warning] " + message); }
     }
 
-    public enum SystemLanguage { English, Japanese, Unknown }
+    public enum SystemLanguage { English, Japanese }
 
     public static class Application
     {
@@ -117,7 +116,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
         public static void Save() { File.WriteAllLines(FilePath, All.Select(p => p.Key + "=" + p.Value)); }
     }
 
