@@ -27,6 +27,19 @@ public static class Play
         return Engine.Output.ToList();
     }
 
+    // The stage, past its title call and start popup.
+    public static void Started(int stage)
+    {
+        Play.Start("Stage" + stage);
+        Play.Do("wait 4.1");
+    }
+
+    // Takes the item into the item box and waits for it to be usable.
+    public static void TakeItem(string item = "Canvas/area1/item")
+    {
+        Play.Do("tap " + item + " ItemScript.itemGet", "tap Canvas/Image/ItemSprite UsingItemScript.Animation", "wait 2");
+    }
+
     // What the commands printed.
     public static List<string> Do(params string[] commands)
     {

@@ -9,8 +9,8 @@ public class PuzzleTests
 {
     static List<string> Ready(int stage)
     {
-        StageTests.Started(stage);
-        StageTests.TakeItem();
+        Play.Started(stage);
+        Play.TakeItem();
         return new List<string>();
     }
 
@@ -61,10 +61,10 @@ public class PuzzleTests
     [Fact]
     public void J19_Stage3_BananaThenPeelThenSlip()
     {
-        StageTests.Started(3);
+        Play.Started(3);
         Play.Do("drag Canvas/Image Canvas/kawanokun");
         Assert.True(Active("Canvas/kawanokun"));
-        StageTests.TakeItem();
+        Play.TakeItem();
         Play.Do("drag Canvas/Image Canvas/kawanokun");
         Assert.Equal("bananapeel", Sprite("Canvas/Image/ItemSprite"));
         Assert.True(Active("Canvas/area1/Slipzone") && !Active("Canvas/kawanokun"));
@@ -81,8 +81,8 @@ public class PuzzleTests
     [Fact]
     public void J19_Stage3_OtherFlagsDoNothing()
     {
-        StageTests.Started(3);
-        StageTests.TakeItem();
+        Play.Started(3);
+        Play.TakeItem();
         PlayerPrefs.SetInt("flg", 3);
         Assert.DoesNotContain(Play.Do("drag Canvas/Image Canvas/area1/Slipzone", "drag Canvas/Image Canvas/kawanokun"), l => l.StartsWith("[sound]"));
         Assert.True(Active("Canvas/kawanokun"));
@@ -91,8 +91,8 @@ public class PuzzleTests
     [Fact]
     public void J19_Stage3_Boy1OpensTheHole()
     {
-        StageTests.Started(3);
-        StageTests.TakeItem();
+        Play.Started(3);
+        Play.TakeItem();
         Play.Do("drag Canvas/Image Canvas/kawanokun", "hit Canvas/area1/boy1 Canvas/area1/Slipzone");
         Assert.True(Active("Canvas/area1/ana"));
         Assert.Equal(1, PlayerPrefs.GetInt("ana"));
@@ -108,7 +108,7 @@ public class PuzzleTests
     [Fact]
     public void J20_Stage4_SixDownwardDragsEmptyThePaper()
     {
-        StageTests.Started(4);
+        Play.Started(4);
         Play.Do("tap Canvas/area1/toiret/toiletPaper toiretManager.clickUI");
         Play.Do("tap Canvas/area1/paperBG toiretpaperBG.paperClick", "wait 0.05");
         Assert.True(Active("Canvas/area1/toiret"));
@@ -135,7 +135,7 @@ public class PuzzleTests
     [Fact]
     public void J21_Stage5_PaperBoxesMopAndSkinhead()
     {
-        StageTests.Started(5);
+        Play.Started(5);
         Play.Do("tap Canvas/areaMove2 move_right.RightMove", "wait 0.05");
         for (int n = 1; n <= 4; n++) Assert.Contains("[sound] BlowawaySE", Play.Do("tap Canvas/area2/PaperBoxs PaperBoxManager.boxFly"));
         Assert.Equal(0.5f, Play.Get<Rigidbody2D>("Canvas/area2/PaperBox(4)").gravityScale);
@@ -145,7 +145,7 @@ public class PuzzleTests
         Assert.False(Active("Canvas/area2/PaperBoxs"));
         Play.Do("wait 2.05");
         Assert.False(Active("Canvas/area2/PaperBox(5)"));
-        StageTests.TakeItem("Canvas/area2/mop");
+        Play.TakeItem("Canvas/area2/mop");
         Play.Do("tap Canvas/areaMove move_left.LeftMove");
         Assert.Contains("[sound] BlowawaySE", Play.Do("tap Canvas/area1/GrandTeacher GrandTeacher.SpriteChange"));
         Assert.Equal("skinHeads", Sprite("Canvas/area1/GrandTeacher"));

@@ -6,13 +6,6 @@ using Xunit;
 // JOBS.md J10–J16 and J33: what every stage does.
 public class StageTests
 {
-    // The stage, past its title call and start popup.
-    public static void Started(int stage)
-    {
-        Play.Start("Stage" + stage);
-        Play.Do("wait 4.1");
-    }
-
     static bool Active(string path) { return Play.Obj(path).activeSelf; }
 
     [Fact]
@@ -52,7 +45,7 @@ public class StageTests
     [InlineData(14)]
     public void J10_ToiletStagesShowNoAreaIcon(int stage)
     {
-        Started(stage);
+        Play.Started(stage);
         Assert.False(Active("Canvas/areaMove2"));
         Assert.False(Active("Canvas/invisible wall"));
     }
@@ -60,7 +53,7 @@ public class StageTests
     [Fact]
     public void J11_AreaMoveSwapsAreasAndIcons()
     {
-        Started(1);
+        Play.Started(1);
         Assert.Contains("[sound] movese", Play.Do("tap Canvas/areaMove2 move_right.RightMove"));
         Assert.True(Active("Canvas/area2") && !Active("Canvas/area1") && Active("Canvas/areaMove") && !Active("Canvas/areaMove2"));
         Play.Do("tap Canvas/areaMove move_left.LeftMove");
@@ -70,7 +63,7 @@ public class StageTests
     [Fact]
     public void J12_ItemGoesIntoTheItemBox()
     {
-        Started(2);
+        Play.Started(2);
         Assert.Contains("[sound] itemgetse", Play.Do("tap Canvas/area1/item ItemScript.itemGet"));
         Assert.False(Active("Canvas/area1/item"));
         Assert.True(Active("Canvas/Image/ItemSprite") && Active("Canvas/ItemGetWindow"));
@@ -90,17 +83,11 @@ public class StageTests
         Assert.DoesNotContain(Play.Do("call Canvas/Image/ItemSprite UsingItemScript.Animation"), l => l.StartsWith("[anim]"));
     }
 
-    // Takes the item into the item box and waits for it to be usable.
-    public static void TakeItem(string item = "Canvas/area1/item")
-    {
-        Play.Do("tap " + item + " ItemScript.itemGet", "tap Canvas/Image/ItemSprite UsingItemScript.Animation", "wait 2");
-    }
-
     [Fact]
     public void J12_Stage14KeepsTheAreaIconOff()
     {
-        Started(14);
-        TakeItem();
+        Play.Started(14);
+        Play.TakeItem();
         Assert.False(Active("Canvas/areaMove2"));
         Assert.False(Active("Canvas/areaMove"));
     }
@@ -108,8 +95,8 @@ public class StageTests
     [Fact]
     public void J13_DropOnNothingReturnsTheItem()
     {
-        Started(1);
-        TakeItem();
+        Play.Started(1);
+        Play.TakeItem();
         Play.Do("mouse down 10 20", "drag Canvas/Image");
         Assert.Equal("(-300, -740, 0)", Play.Obj("Canvas/Image").transform.localPosition.ToString());
         Assert.True(Active("Canvas/areaMove2"));
@@ -119,8 +106,8 @@ public class StageTests
     [Fact]
     public void J13_Stage2KeepsTheIconOffWhilePopposShows()
     {
-        Started(2);
-        TakeItem();
+        Play.Started(2);
+        Play.TakeItem();
         Play.Do("tap Canvas/area1/poster posterScript.posterAction", "drag Canvas/Image");
         Assert.False(Active("Canvas/areaMove2"));
     }
@@ -128,7 +115,7 @@ public class StageTests
     [Fact]
     public void J14_FirstRoundHintShowsAtOnceWithReadings()
     {
-        Started(1);
+        Play.Started(1);
         Play.Do("tap Canvas/Hint HintScript.HintOnClick");
         Assert.False(Active("Canvas/Mozaiku"));
         Assert.False(Active("Canvas/Hint"));
@@ -141,7 +128,7 @@ public class StageTests
     [Fact]
     public void J15_LaterRoundHintAsksForAVideo_NoGivesNoHint()
     {
-        Started(6);
+        Play.Started(6);
         Play.Do("tap Canvas/Hint HintScript.HintOnClick");
         Assert.True(Active("Canvas/Hint-Window") && Active("Canvas/invisible wall"));
         Assert.StartsWith("いじげんのふしぎな力で", Play.Get<Text>("Canvas/Hint-Window/Text").text);
@@ -157,7 +144,7 @@ public class StageTests
     [Fact]
     public void J15_YesPlaysTheVideoThenShowsTheHint()
     {
-        Started(12);
+        Play.Started(12);
         Play.Do("tap Canvas/Hint HintScript.HintOnClick", "wait 0.1");
         Assert.StartsWith("じごくのおごそかな力で", Play.Get<Text>("Canvas/Hint-Window/Text").text);
         Assert.Contains("[ad] rewardedVideo played", Play.Do("tap Canvas/Hint-Window/Yes YesOrNoScript.Hint_Yes"));
@@ -169,7 +156,7 @@ public class StageTests
     [Fact]
     public void J15_UnfinishedVideoGivesNoHint()
     {
-        Started(11);
+        Play.Started(11);
         UnityEngine.Advertisements.Advertisement.HasAd = false;
         Play.Do("tap Canvas/Hint HintScript.HintOnClick", "wait 0.1", "tap Canvas/Hint-Window/Yes YesOrNoScript.Hint_Yes");
         Assert.True(Active("Canvas/Mozaiku"));
@@ -182,7 +169,7 @@ public class StageTests
     [InlineData(10, "Ending")]
     public void J16_ClearLeadsToTheNextStageOrTheEnding(int stage, string next)
     {
-        Started(stage);
+        Play.Started(stage);
         Assert.Contains("[sound] completese", Play.Do("call Manager PopManager.popcomplete"));
         Assert.True(Active("Canvas/pop(complete)"));
         Assert.False(Active("Canvas/invisible wall"));
@@ -195,7 +182,7 @@ public class StageTests
     [Fact]
     public void J33_MenuBarReturnsToTheTitle()
     {
-        Started(9);
+        Play.Started(9);
         Assert.Contains("[scene] Title", Play.Do("tap Canvas/menu bar/Title gotoTitle.returnTitle", "wait 1.5"));
     }
 }
