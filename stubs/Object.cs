@@ -66,8 +66,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t)
         {
             if (t > 0) Engine.Schedule(t, () => Destroy(obj, 0), null);
-            else if (obj is GameObject go) go.DestroyTree();
-            else if (obj is Component c) { c.gameObject.components.Remove(c); c.destroyed = true; }
+            else ((GameObject)obj).DestroyTree();
         }
 
         public static Object FindObjectOfType(Type type)
