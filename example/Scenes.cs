@@ -33,13 +33,13 @@ public static class Scenes
         }
         foreach (int n in new[] { 1, 3, 4, 5 }) Engine.AddResource("prefab/completepop" + n, new GameObject("completepop" + n));
         GameObject kokuban = new GameObject("kokubanset");
-        Add<Rigidbody2D>(kokuban);
-        Add<Collider2D>(kokuban);
-        Add<kokubankeshiScript>(kokuban);
+        kokuban.AddComponent<Rigidbody2D>();
+        kokuban.AddComponent<Collider2D>();
+        kokuban.AddComponent<kokubankeshiScript>();
         Engine.AddResource("picture/kokubanset", kokuban);
         Engine.AddResource("picture/UnderTrap", new GameObject("UnderTrap"));
         GameObject ruby = new GameObject("pf_ruby");
-        Add<Text>(ruby).color = new Color(0, 0, 0);
+        ruby.AddComponent<Text>().color = new Color(0, 0, 0);
         Engine.AddResource("pf_ruby", ruby);
     }
 
@@ -115,7 +115,7 @@ public static class Scenes
         item.tag = "UI";
         item.transform.localPosition = new Vector3(-300, -740, 0);
         GameObject sprite = Make("Canvas/Image/ItemSprite", typeof(UsingItemScript), typeof(SpriteRenderer), typeof(Image), typeof(Animator));
-        if (stage == 15) Add<Switch>(sprite);
+        if (stage == 15) sprite.AddComponent<Switch>();
         sprite.tag = "Anim";
         sprite.SetActive(false);
         Hidden(Make("Canvas/ItemGetWindow"));
@@ -236,7 +236,7 @@ public static class Scenes
         int slash = path.LastIndexOf('/');
         GameObject obj = new GameObject(path.Substring(slash + 1));
         if (slash >= 0) obj.transform.SetParent(Host.Find(path.Substring(0, slash)).transform);
-        foreach (Type type in components) typeof(Scenes).GetMethod("Add", BindingFlags.Static | BindingFlags.NonPublic).MakeGenericMethod(type).Invoke(null, new object[] { obj });
+        foreach (Type type in components) obj.AddComponent(type);
         return obj;
     }
 
@@ -245,8 +245,6 @@ public static class Scenes
         obj.SetActive(false);
         return obj;
     }
-
-    static T Add<T>(GameObject obj) where T : Component, new() { return obj.AddComponent<T>(); }
 
     static void Set(object target, string field, object value)
     {

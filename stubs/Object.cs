@@ -159,9 +159,11 @@ namespace UnityEngine
             return Engine.Tree(this).Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type componentType)
         {
-            var c = new T();
+            var c = (Component)Activator.CreateInstance(componentType, true);
             c.owner = this;
             components.Add(c);
             if (!Engine.Loading && activeInHierarchy && c is MonoBehaviour m)
