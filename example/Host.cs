@@ -112,7 +112,7 @@ public static class Host
             Engine.Print("[error] no method " + target + " on " + obj.name);
             return;
         }
-        Engine.Guard(() => method.Invoke(component, values));
+        method.Invoke(component, values);
     }
 
     static void Drag(string path, string targetPath)

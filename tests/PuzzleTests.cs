@@ -7,11 +7,10 @@ using Xunit;
 // JOBS.md J17–J31: each stage's puzzle, to its completion popup.
 public class PuzzleTests
 {
-    static List<string> Ready(int stage)
+    static void Ready(int stage)
     {
         Play.Started(stage);
         Play.TakeItem();
-        return new List<string>();
     }
 
     static bool Active(string path) { return Play.Obj(path).activeSelf; }
