@@ -119,7 +119,7 @@ public static class Host
     {
         GameObject obj = Need(path);
         GameObject target = targetPath == null ? null : Need(targetPath);
-        if (obj == null || !obj.activeInHierarchy)
+        if (obj == null || !Tappable(obj))
         {
             Engine.Print("[refused] " + path);
             return;

@@ -113,6 +113,14 @@ public class StageTests
     }
 
     [Fact]
+    public void J13_TheEmptyItemBoxCannotBeDragged()
+    {
+        Play.Started(8);
+        var output = Play.Do("drag Canvas/Image Canvas/area1/runningman", "wait 2");
+        Assert.Equal(new[] { "[refused] Canvas/Image" }, output);
+    }
+
+    [Fact]
     public void J14_FirstRoundHintShowsAtOnceWithReadings()
     {
         Play.Started(1);
