@@ -49,9 +49,8 @@ public static class Host
         switch (w[0])
         {
             case "tap":
-                GameObject tapped = Need(w[1]);
-                if (tapped != null && Tappable(tapped)) Call(tapped, w[2], w.Skip(3));
-                else if (tapped != null) Engine.Print("[refused] " + w[1]);
+                GameObject tapped = Reachable(w[1]);
+                if (tapped != null) Call(tapped, w[2], w.Skip(3));
                 break;
             case "call":
                 GameObject called = Need(w[1]);
@@ -94,10 +93,15 @@ public static class Host
         return obj;
     }
 
-    // Unity delivers no tap to an inactive object, nor through a disabled Image, Button or EventTrigger.
-    static bool Tappable(GameObject obj)
+    // Unity delivers no tap or drag to an inactive object, nor through a disabled Image, Button or EventTrigger:
+    // the object at path when the player can reach it, else null after saying why.
+    static GameObject Reachable(string path)
     {
-        return obj.activeInHierarchy && !obj.components.Any(c => (c is Image || c is Button || c is EventTrigger) && !((Behaviour)c).enabled);
+        GameObject obj = Need(path);
+        if (obj == null) return null;
+        if (obj.activeInHierarchy && !obj.components.Any(c => (c is Image || c is Button || c is EventTrigger) && !((Behaviour)c).enabled)) return obj;
+        Engine.Print("[refused] " + path);
+        return null;
     }
 
     // Component.Method [INT]: the public method of the component of that type on obj.
@@ -117,13 +121,9 @@ public static class Host
 
     static void Drag(string path, string targetPath)
     {
-        GameObject obj = Need(path);
+        GameObject obj = Reachable(path);
         GameObject target = targetPath == null ? null : Need(targetPath);
-        if (obj == null || !Tappable(obj))
-        {
-            Engine.Print("[refused] " + path);
-            return;
-        }
+        if (obj == null) return;
         var data = new PointerEventData();
         Engine.Deliver(obj, "OnBeginDrag", data);
         Engine.Deliver(obj, "OnDrag", data);
