@@ -200,10 +200,7 @@ namespace UnityEngine
         // Calls the named method on every component of obj that has one, as Unity sends a message.
         public static void Deliver(GameObject obj, string method, params object[] args)
         {
-            foreach (var m in obj.components.OfType<MonoBehaviour>().ToList())
-            {
-                if (FindMethod(m.GetType(), method, args.Length) != null) Send(m, method, false, args);
-            }
+            foreach (var m in obj.components.OfType<MonoBehaviour>().ToList()) Send(m, method, false, args);
         }
 
         internal static void Send(MonoBehaviour target, string method, bool reportMissing = false, params object[] args)
