@@ -122,7 +122,7 @@ public static class Scenes
         Make("Canvas/ItemBox").tag = "UI";
         Hidden(Make("Canvas/ItemBox/Text", typeof(ItemBoxNameScript), typeof(SpriteRenderer)));
         Hidden(Make("Canvas/Textbox", typeof(TextBoxScript), typeof(Text), typeof(RubyText)));
-        Make("Canvas/Hint", typeof(HintScript), typeof(Image), typeof(EventTrigger), typeof(SpriteRenderer)).GetComponent<Image>().enabled = false;
+        Make("Canvas/Hint", typeof(HintScript), typeof(Image), typeof(EventTrigger)).GetComponent<Image>().enabled = false;
         Make("Canvas/Mozaiku", typeof(MozaikuScript)).tag = "UI";
         Hidden(Make("Canvas/Hint-Window"));
         Make("Canvas/Hint-Window/Text", typeof(HintText), typeof(Text), typeof(RubyText));
@@ -131,6 +131,7 @@ public static class Scenes
         Make("Canvas/invisible wall");
         Hidden(Make("Canvas/pop(titlecall)", typeof(titlepop), typeof(SpriteRenderer), typeof(Animator)));
         Hidden(Make("Canvas/pop(start)", typeof(Startpop), typeof(SpriteRenderer)));
+        Hidden(Make("Canvas/pop(ready)", typeof(Readypop)));
         Hidden(Make("Canvas/pop(complete)", typeof(Completepop), typeof(Image)));
         Make("Canvas/hukidashi", typeof(hukidashiScript), typeof(SpriteRenderer));
         Make("Canvas/menu bar");

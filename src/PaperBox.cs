@@ -43,7 +43,7 @@ public class PaperBox : MonoBehaviour
         Observable.Timer(TimeSpan.FromSeconds(2f)).Subscribe(_ => 
         {
             this.gameObject.SetActive(false);
-        });
+        }).AddTo(this);
 
     }
    

@@ -90,6 +90,7 @@ public class PopManager : MonoBehaviour
     public  void readyCallBack()
     {
       Debug.Log("ready(pop)を表示");
+      readypop=GameObject.Find("Canvas").transform.Find("pop(ready)").gameObject;
       Observable.Timer(TimeSpan.FromSeconds(2f)).Subscribe(_ => { readypop.SetActive(false);});
     }
 

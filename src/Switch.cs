@@ -45,8 +45,6 @@ public class Switch : MonoBehaviour
         var DefCon = GameObject.Find("Manager").gameObject.GetComponent<DefaultController>();
         DefCon.AreaMoveIconReborn();
 
-        // Here Hint is shown or hidden through its Image, but YesMethod hides it through its
-        // SpriteRenderer.
         switchbutton = GameObject.Find("Canvas").transform.Find("Image").transform.Find("ItemSprite").gameObject;
         switchbutton.gameObject.GetComponent<Image>().enabled = true;    //スイッチのボタン追加
         GameObject.Find("Canvas").transform.Find("Hint").gameObject.GetComponent<Image>().enabled = true;    //Hintのボタン再生成
@@ -91,7 +89,7 @@ public class Switch : MonoBehaviour
         {
             uiObj.SetActive(false);
         }
-        GameObject.Find("Canvas").transform.Find("Hint").gameObject.GetComponent<SpriteRenderer>().enabled = false;    //Hintのボタン非表示
+        GameObject.Find("Canvas").transform.Find("Hint").gameObject.GetComponent<Image>().enabled = false;    //Hintのボタン非表示
         GameObject.Find("Canvas").transform.Find("pop(titlecall)").gameObject.SetActive(false);
         // GameObject.Find needs "menu bar" to be active at this point.
         GameObject.Find("menu bar").gameObject.SetActive(false);

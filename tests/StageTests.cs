@@ -188,6 +188,14 @@ public class StageTests
     }
 
     [Fact]
+    public void ReadyCallBackHidesTheReadyPopTwoSecondsLater()
+    {
+        Play.Started(1);
+        Assert.DoesNotContain(Play.Do("call Manager PopManager.readyCallBack", "wait 2.1"), l => l.StartsWith("[exception]"));
+        Assert.False(Active("Canvas/pop(ready)"));
+    }
+
+    [Fact]
     public void J33_MenuBarReturnsToTheTitle()
     {
         Play.Started(9);
