@@ -80,8 +80,7 @@ public class PuzzleTests
     [Fact]
     public void J19_Stage3_OtherFlagsDoNothing()
     {
-        Play.Started(3);
-        Play.TakeItem();
+        Ready(3);
         PlayerPrefs.SetInt("flg", 3);
         Assert.DoesNotContain(Play.Do("drag Canvas/Image Canvas/area1/Slipzone", "drag Canvas/Image Canvas/kawanokun"), l => l.StartsWith("[sound]"));
         Assert.True(Active("Canvas/kawanokun"));
@@ -90,8 +89,7 @@ public class PuzzleTests
     [Fact]
     public void J19_Stage3_Boy1OpensTheHole()
     {
-        Play.Started(3);
-        Play.TakeItem();
+        Ready(3);
         Play.Do("drag Canvas/Image Canvas/kawanokun", "hit Canvas/area1/boy1 Canvas/area1/Slipzone");
         Assert.True(Active("Canvas/area1/ana"));
         Assert.Equal(1, PlayerPrefs.GetInt("ana"));
