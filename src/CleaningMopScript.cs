@@ -11,9 +11,9 @@ public class CleaningMopScript : MonoBehaviour
     {
         // The animation and pen sounds run as the callback handed to Stage14processing, not
         // directly here.
-        ObjectController obonc = new ObjectController();
-        ObjectController.Delegate happy = new ObjectController.Delegate(CleaningCallBack);
-        obonc.Stage14processing(happy);
+        ObjectController objectController = new ObjectController();
+        ObjectController.Delegate callback = new ObjectController.Delegate(CleaningCallBack);
+        objectController.Stage14processing(callback);
     }
 
     public void CleaningCallBack()

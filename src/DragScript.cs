@@ -80,9 +80,9 @@ public class DragScript :MonoBehaviour
             .Subscribe(_ =>
             {
                 RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, Input.mousePosition, Camera.main, out dragStartAnchoredPosition);
-                var Obonc = PlayerPrefs.GetInt("StageNo");
+                var stageNo = PlayerPrefs.GetInt("StageNo");
                 ActionForAfterDrag AFAD = GameObject.Find("Manager").gameObject.GetComponent<ActionForAfterDrag>();
-                AFAD.AfterDrag(Obonc);
+                AFAD.AfterDrag(stageNo);
                 this.transform.localPosition = new Vector2(-300, -740);
                 Debug.Log("戻す");
             }).AddTo(this);
