@@ -78,11 +78,11 @@ public class ActionForAfterDrag : MonoBehaviour {
                 break;
             case 8:
                 _seManager.eatSound();
-                RunningBoyScript bell = GameObject.Find("Canvas").transform.Find("area1").transform.Find("runningman").gameObject.GetComponent<RunningBoyScript>();
+                RunningBoyScript runningBoy = GameObject.Find("Canvas").transform.Find("area1").transform.Find("runningman").gameObject.GetComponent<RunningBoyScript>();
                 // The runner is stopped before the popup: StopBoy, stepstop, then the foot
                 // animation.
-                bell.StopBoy();
-                bell.stepstop();
+                runningBoy.StopBoy();
+                runningBoy.stepstop();
                 RunningFootScript FootScript = GameObject.Find("Canvas").transform.Find("area1").transform.Find("runningman-foot").gameObject.GetComponent<RunningFootScript>();
                 FootScript.StopRun();
                 // The popup comes one second later. Manager is looked up when the timer fires, not
@@ -101,8 +101,8 @@ public class ActionForAfterDrag : MonoBehaviour {
                 paper.SetActive(false);
                 BackGroundScript paperChange = GameObject.Find("Canvas").transform.Find("area1").transform.Find("Toilet").gameObject.GetComponent<BackGroundScript>();
                 paperChange.paperFillToilet();
-                PaperSpriteChange PaperChageScript = GameObject.Find("Canvas").transform.Find("area1").transform.Find("toiret").transform.Find("toiletPaper").gameObject.GetComponent<PaperSpriteChange>();
-                PaperChageScript.SpriteChange();
+                PaperSpriteChange PaperChangeScript = GameObject.Find("Canvas").transform.Find("area1").transform.Find("toiret").transform.Find("toiletPaper").gameObject.GetComponent<PaperSpriteChange>();
+                PaperChangeScript.SpriteChange();
                 GameObject.Find("Canvas").transform.Find("area1").transform.Find("toiret").transform.Find("toiletPaper").gameObject.GetComponent<UnityEngine.UI.Image>().enabled = true;
                 // The Canvas Image is hidden once the paper is used; case 11 hides the same Image.
                 GameObject.Find("Canvas").transform.Find("Image").gameObject.GetComponent<UnityEngine.UI.Image>().enabled = false;

@@ -14,8 +14,8 @@ public class BackGroundScript : MonoBehaviour
     private PopManager popmanager;
     private hukidashiScript hukidashi;
     public SEManager Semanager;
-    GameObject popcomplete;
-    GameObject boy;
+    GameObject manager;
+    GameObject hukidashiObj;
     GameObject smoke;
 
     public Sprite enptyPaper;
@@ -39,8 +39,8 @@ public class BackGroundScript : MonoBehaviour
         // The Manager components are fetched before any effect, since the delayed popcomplete
         // below uses popmanager.
         DefCon = GameObject.Find("Manager").gameObject.GetComponent<DefaultController>();
-        popcomplete = GameObject.Find("Manager").gameObject;
-        popmanager = popcomplete.GetComponent<PopManager>();
+        manager = GameObject.Find("Manager").gameObject;
+        popmanager = manager.GetComponent<PopManager>();
 
         MainSpriteRenderer.sprite = breakwallprite;
         Semanager.BreakWallSound();
@@ -56,8 +56,8 @@ public class BackGroundScript : MonoBehaviour
         GameObject.Find("Canvas").transform.Find("Image").gameObject.GetComponent<UnityEngine.UI.Image>().enabled = false;
         GameObject.Find("Canvas").transform.Find("Hint").gameObject.GetComponent<UnityEngine.EventSystems.EventTrigger>().enabled = false;
         DefCon.AreaMoveIconDestroy();
-        boy = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
-        hukidashi = boy.GetComponent<hukidashiScript>();
+        hukidashiObj = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
+        hukidashi = hukidashiObj.GetComponent<hukidashiScript>();
         hukidashi.ImageChange();
         // popcomplete runs one second after the break effects start.
         UniRx.Observable.Timer(System.TimeSpan.FromSeconds(1f))

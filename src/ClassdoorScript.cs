@@ -15,7 +15,7 @@ public class ClassdoorScript: MonoBehaviour
     GameObject ready;
     GameObject complete;
     PopManager popmanager;
-    GameObject boy;
+    GameObject hukidashiObj;
     hukidashiScript hukidashi;
     GameObject manager;
     GameObject kokuban;
@@ -45,7 +45,7 @@ public class ClassdoorScript: MonoBehaviour
         manager=GameObject.Find("Manager");
         space=GameObject.Find("area2").transform.Find("doorspace").gameObject;
         ready = GameObject.Find("Manager").gameObject;
-        boy = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
+        hukidashiObj = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
         popmanager = ready.GetComponent<PopManager>();
         space.SetActive(false);   
         this.transform.localPosition = new Vector3(-3.47f, 0.6f, 0);

@@ -48,8 +48,8 @@ public class DragScripttest : MonoBehaviour
 
                 if (this.transform.position.x > -1)
                 {
-                    Vector3 moveRight = new Vector3(transform.position.x - movePower, transform.position.y, transform.position.z);
-                    this.transform.position = moveRight;
+                    Vector3 moveLeft = new Vector3(transform.position.x - movePower, transform.position.y, transform.position.z);
+                    this.transform.position = moveLeft;
                 }
             }
             else if (StartPos < EndPos)
@@ -57,8 +57,8 @@ public class DragScripttest : MonoBehaviour
                 Debug.Log(this.transform.position.x);
                 if (this.transform.position.x < 1)
                 {
-                    Vector3 moveLeft = new Vector3(transform.position.x + movePower, transform.position.y, transform.position.z);
-                    this.transform.position = moveLeft;
+                    Vector3 moveRight = new Vector3(transform.position.x + movePower, transform.position.y, transform.position.z);
+                    this.transform.position = moveRight;
                 }
             }
             // A tap with equal press and release x moves nothing.

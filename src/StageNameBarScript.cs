@@ -16,9 +16,9 @@ public class StageNameBarScript : MonoBehaviour
     hukidashiScript hukidashi;  //ふきだし             
     public SEManager Semanager; //効果音再生用
 
-    GameObject popcomplete;
+    GameObject manager;
     
-    GameObject boy;    
+    GameObject hukidashiObj;    
     GameObject darkworld;       //背景
 
     float alfa;
@@ -94,8 +94,8 @@ public class StageNameBarScript : MonoBehaviour
 
     public void graffitiBar()
     {
-        popcomplete = GameObject.Find("Manager").gameObject; //PopManagerのインスタンス
-        popmanager = popcomplete.GetComponent<PopManager>();
+        manager = GameObject.Find("Manager").gameObject; //PopManagerのインスタンス
+        popmanager = manager.GetComponent<PopManager>();
 
         //ステージ名を塗りつぶしのステージ名に変更する
         MainSpriteRenderer.sprite = FillBrackStageName;
@@ -121,8 +121,8 @@ public class StageNameBarScript : MonoBehaviour
         }
 
         //キャラクターのふきだしのセリフを変更させる
-        boy = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
-        hukidashi = boy.GetComponent<hukidashiScript>();
+        hukidashiObj = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
+        hukidashi = hukidashiObj.GetComponent<hukidashiScript>();
 
         // The speech change and the popup wait one second after the banner swap.
         Observable.Timer(System.TimeSpan.FromSeconds(1)).Subscribe(_ =>

@@ -4,12 +4,12 @@ using UnityEngine;
 public class Toilet_DoorScript : MonoBehaviour {
 	[SerializeField] private SEManager _seManager;
 
-	private SpriteRenderer OpneSpriteRenderer;
+	private SpriteRenderer MainSpriteRenderer;
 	public Sprite CloseSpriteRenderer;
 
 
 	void Start () {
-		OpneSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer> ();
+		MainSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer> ();
 	}
 
 	/// <summary>
@@ -18,7 +18,7 @@ public class Toilet_DoorScript : MonoBehaviour {
 	public void DoorLock(){
 		
 		// Requires Start to have run first, since the renderer is only cached there.
-		OpneSpriteRenderer.sprite = CloseSpriteRenderer;
+		MainSpriteRenderer.sprite = CloseSpriteRenderer;
 
 	}
 

@@ -23,7 +23,7 @@ public class runningCounterScript : MonoBehaviour {
     /// counter only ever reaches 1. The first "counter" hit raises it and the second starts the
     /// ending. Every hit after that schedules the ending again.
     /// </summary>
-    void OnTriggerEnter2D(Collider2D Counter)
+    void OnTriggerEnter2D(Collider2D col)
     {
         // Looked up on every trigger entry. area1 must be active, or GameObject.Find returns null
         // and these lines throw.
@@ -34,7 +34,7 @@ public class runningCounterScript : MonoBehaviour {
         var pos = new Vector3(0.1f, 0.1f, 0);
 
         //タグがcounterのとき
-        if (Counter.gameObject.tag == "counter")
+        if (col.gameObject.tag == "counter")
         {
             //終了判定
             if (counter == 1)

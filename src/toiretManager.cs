@@ -12,7 +12,7 @@ public class toiretManager:MonoBehaviour{
 	[SerializeField] private SEManager SEManager;
 	private ToiretPaper toiretPaper;
 	private PopManager PopAS;
-	private GameObject ready;
+	private GameObject manager;
 
 
 
@@ -111,8 +111,8 @@ public class toiretManager:MonoBehaviour{
 		Debug.Log ("トイレットペーパーは " + toiretPaper.PaperState + " だね");
 
 
-		ready = GameObject.Find ("Manager").gameObject;
-		PopManager popmanager = ready.GetComponent<PopManager> ();
+		manager = GameObject.Find ("Manager").gameObject;
+		PopManager popmanager = manager.GetComponent<PopManager> ();
 
 		if (Toiret.paperState == ToiretPaper.enumPaper.EMPTY) {
 
