@@ -42,7 +42,6 @@ public class ActionForAfterDrag : MonoBehaviour {
                 Pop2.popready();
                 break;
             case 3:
-                PlayerPrefs.GetInt("flg");
                 // The stored flg value picks the outcome: 1 runs the banana action and disables
                 // the hint button, 2 plays the trap sound and lays the peel. Any other value does
                 // nothing.
@@ -54,7 +53,6 @@ public class ActionForAfterDrag : MonoBehaviour {
                 }else if(PlayerPrefs.GetInt("flg") == 2)
                 {
                     Debug.Log(PlayerPrefs.GetInt("flg"));
-                    PlayerPrefs.GetInt("フラグflg");
                     _OseManager.trapSound();
                     banana = GameObject.Find("area1").transform.Find("BananasPeel").gameObject;                   
                     banana.SetActive(true);

@@ -12,7 +12,6 @@ public class ClassdoorScript: MonoBehaviour
     [SerializeField]
     private SEManager _seManager;
     GameObject space;
-    GameObject ready;
     GameObject complete;
     PopManager popmanager;
     GameObject hukidashiObj;
@@ -44,9 +43,8 @@ public class ClassdoorScript: MonoBehaviour
     {
         manager=GameObject.Find("Manager");
         space=GameObject.Find("area2").transform.Find("doorspace").gameObject;
-        ready = GameObject.Find("Manager").gameObject;
         hukidashiObj = GameObject.Find("Canvas").transform.Find("hukidashi").gameObject;
-        popmanager = ready.GetComponent<PopManager>();
+        popmanager = manager.GetComponent<PopManager>();
         space.SetActive(false);   
         this.transform.localPosition = new Vector3(-3.47f, 0.6f, 0);
         // The spawned prefab depends on the stored stage number: stage 1 gets the blackboard set

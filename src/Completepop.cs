@@ -25,7 +25,7 @@ public class Completepop : MonoBehaviour
     public void CompleteClick()
     {
         Debug.Log("GotoNextStage!");
-        int differ = PlayerPrefs.GetInt("StageNo")+1;
+        int NextStageNo = PlayerPrefs.GetInt("StageNo")+1;
         Debug.Log(PlayerPrefs.GetInt("StageNo"));
         // Stages 5 and 10 end a mode, so they go to the Ending scene.
         if (PlayerPrefs.GetInt("StageNo") == 5 || PlayerPrefs.GetInt("StageNo") == 10)
@@ -35,9 +35,8 @@ public class Completepop : MonoBehaviour
         }
         else
         { 
-            int NextStageNo = PlayerPrefs.GetInt("StageNo");
             // The next scene name is "Stage" plus StageNo + 1, e.g. stage 3 leads to "Stage4".
-            SingletonMonoBehaviour<SceneNavigator>.Instance.Change("Stage" + differ, 1.5f);
+            SingletonMonoBehaviour<SceneNavigator>.Instance.Change("Stage" + NextStageNo, 1.5f);
         }
     }
 }

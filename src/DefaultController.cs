@@ -57,7 +57,6 @@ public class DefaultController : MonoBehaviour
     GameObject getClickObject()
     {
         GameObject result = null;
-        Vector2 mousePosision = Input.mousePosition;
         if (Input.GetMouseButtonDown(0))
         {
             // A zero-direction raycast hits only colliders under the point. The result is the 2D
@@ -76,8 +75,7 @@ public class DefaultController : MonoBehaviour
     public int StageNo()
     {
         string nowscenename = SceneManager.GetActiveScene().name;
-        int StageNo = dic[nowscenename];
-        return StageNo;
+        return dic[nowscenename];
     }
 
     void Start()
