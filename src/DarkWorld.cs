@@ -29,7 +29,7 @@ public class DarkWorld : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        GetComponent<SpriteRenderer>().color = new Color(red, blue, green);
+        GetComponent<SpriteRenderer>().color = new Color(red, green, blue);
         red = red -speed;
         green = green-speed;
         blue = blue-speed;
