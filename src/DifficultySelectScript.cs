@@ -11,7 +11,7 @@ using UniRx;
 public class DifficultySelectScript : MonoBehaviour
 {
 
-    int RunningFlg;
+    int AllCrearFlg;
     GameObject dimension;
     GameObject hell;
     GameObject Normal;
@@ -26,7 +26,7 @@ public class DifficultySelectScript : MonoBehaviour
         });
         dimension = GameObject.Find("Canvas").transform.Find("Start(Dimension)").gameObject;
         hell = GameObject.Find("Canvas").transform.Find("Start(Hell)").gameObject;
-        RunningFlg = PlayerPrefs.GetInt("AllCrearFlg");
+        AllCrearFlg = PlayerPrefs.GetInt("AllCrearFlg");
         Debug.Log(PlayerPrefs.HasKey("Normal"));
         Debug.Log(PlayerPrefs.HasKey("dimension"));
         // Only the key's existence counts, not its value. "dimension" unlocks both Dimension and
